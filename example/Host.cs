@@ -36,7 +36,7 @@ public static class Host {
 				Engine.Frame();
 			}
 		} catch (TargetInvocationException e) {
-			Console.WriteLine("error: " + e.InnerException.Message);
+			Console.WriteLine("error: " + e.GetBaseException().Message);
 		} catch (FormatException e) {
 			Console.WriteLine("error: " + e.Message);
 		}
