@@ -144,7 +144,7 @@ public class SchemeTests {
 	[Fact]
 	public void ProDrawsFromEverySchemeFolder() {
 		Open();
-		Engine.buildScene = name => { Scenes.Build(name); if (name == "main") { Object.FindObjectsOfType<PlanechaseLogic>(true)[0].isPro = true; } };
+		Engine.buildScene = name => { Scenes.Build(name); if (name == "main") { Logic.isPro = true; } };
 		Run("removeDisclaimer");
 		useProxy(port);
 		Run("goToPlanarDeck");
