@@ -43,7 +43,8 @@ public static class Scenes {
 
 		logic.canvas1 = add("Canvas1", null);
 		logic.canvas2 = add("Canvas2", null);
-		foreach (string s in new[] { "Gift", "EnergieMode", "Erfahrung", "Toggle", "PlanarDeckCanvas2" }) { add(s, logic.canvas2); }
+		// The phone menu starts folded, as enableMenue 0 takes it to be.
+		foreach (string s in new[] { "Gift", "EnergieMode", "Erfahrung", "Toggle", "PlanarDeckCanvas2" }) { add(s, logic.canvas2).transform.localScale = new Vector3(0f, 0f, 0f); }
 
 		logic.canvas3 = add("Canvas3", null);
 		add("UsagePlane", logic.canvas3, typeof(Image)).GetComponent<Image>().sprite = Resources.Load<Sprite>("p1");

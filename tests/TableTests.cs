@@ -154,6 +154,7 @@ public class TableTests {
 		Assert.True(Shown("Canvas2"));
 		Assert.False(Shown("Canvas1"));
 		Assert.False(Image("ModularPoisonImage").enabled);
+		Assert.Equal(0f, Scale("Gift"));
 		Run("menue");
 		Assert.Equal(1f, Scale("Gift"));
 		Run("menue");
