@@ -31,18 +31,21 @@ public static class Scenes {
 		foreach (string s in new[] { "Poison", "Energy", "Toggle", "Erfahrung" }) { add("Modular" + s + "Image", null, typeof(Image)).GetComponent<Image>().enabled = false; }
 		add("ModularText", null, typeof(Text));
 
-		for (int i = 0; i < 5; i++) {
-			GameObject player = add("Spieler" + i, null);
-			add("Spieler" + i + "HP", player, typeof(Text));
-			add("Spieler" + i + "Poison", player, typeof(Text)).GetComponent<Text>().text = "0";
-			foreach (string s in new[] { "Energy", "Erfahrung" }) {
-				add("Spieler" + i + s + "Image", player, typeof(Image)).GetComponent<Image>().enabled = false;
-				add("Spieler" + i + s, player, typeof(Text)).GetComponent<Text>().enabled = false;
-			}
-		}
-
 		logic.canvas1 = add("Canvas1", null);
 		logic.canvas2 = add("Canvas2", null);
+		logic.Canvas6ARC = add("Canvas6ARC", null);
+		// Each game layout has its own players.
+		foreach (GameObject canvas in new[] { logic.canvas1, logic.canvas2, logic.Canvas6ARC }) {
+			for (int i = 0; i < 5; i++) {
+				GameObject player = add("Spieler" + i, canvas);
+				add("Spieler" + i + "HP", player, typeof(Text));
+				add("Spieler" + i + "Poison", player, typeof(Text)).GetComponent<Text>().text = "0";
+				foreach (string s in new[] { "Energy", "Erfahrung" }) {
+					add("Spieler" + i + s + "Image", player, typeof(Image)).GetComponent<Image>().enabled = false;
+					add("Spieler" + i + s, player, typeof(Text)).GetComponent<Text>().enabled = false;
+				}
+			}
+		}
 		// The phone menu starts folded, as enableMenue 0 takes it to be.
 		foreach (string s in new[] { "Gift", "EnergieMode", "Erfahrung", "Toggle", "PlanarDeckCanvas2" }) { add(s, logic.canvas2).transform.localScale = new Vector3(0f, 0f, 0f); }
 
@@ -75,7 +78,6 @@ public static class Scenes {
 		add("StartLifeHP", logic.Canvas5ARCSettings, typeof(Text));
 		add("StartLifeARCHP", logic.Canvas5ARCSettings, typeof(Text));
 
-		logic.Canvas6ARC = add("Canvas6ARC", null);
 		logic.blackPlaneBGARC = add("BlackPlaneBGARC", logic.Canvas6ARC);
 		logic.schemeBig = add("SchemeBig", logic.Canvas6ARC);
 

@@ -1484,9 +1484,8 @@ public class PlanechaseLogic : MonoBehaviour {
 	/* ============== HELPERS ==================== */
 
 	private void refreshHP(){
-		// Unlike incrHealth(), this check leaves out canvas2. In the smartphone layout, the whole
-		// refresh is skipped.
-		if (!canvas1.activeSelf && !Canvas6ARC.activeSelf) {
+		// As in incrHealth(), the refresh is skipped while no game canvas is shown.
+		if (!canvas1.activeSelf && !Canvas6ARC.activeSelf && !canvas2.activeSelf) {
 			return;
 		}
 

@@ -148,11 +148,15 @@ public class TableTests {
 
 	[Fact]
 	public void LayoutSwitchClearsModesAndThePhoneMenuFolds() {
-		Start();
+		Start(("Player3disabled", 1));
+		Run("incrHealth 1");
 		Run("poison");
 		Run("changeModus");
 		Assert.True(Shown("Canvas2"));
 		Assert.False(Shown("Canvas1"));
+		// The phone layout's own players show the same life and hidden players.
+		Assert.Equal("21", Text("Spieler1HP").text);
+		Assert.Equal(0f, Scale("Spieler3"));
 		Assert.False(Image("ModularPoisonImage").enabled);
 		Assert.Equal(0f, Scale("Gift"));
 		Run("menue");
