@@ -74,6 +74,7 @@ public class PlanechaseLogic : MonoBehaviour {
 	private string previousPlaneName;
 	private ArrayList ArchenemyCardsToLoad;
 	private ArrayList ArchenemyNBCardsToLoad;
+	private Sprite schemeSprite;
 
 	// Use this for initialization
 	void Start () {
@@ -1572,6 +1573,9 @@ public class PlanechaseLogic : MonoBehaviour {
 		// unchanged here, so plane-specific effects never fire for scheme cards.
 		tex.name = Path.GetFileNameWithoutExtension (s);
 		Sprite spr = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f,0.5f));
+		// The last scheme card is no longer shown, so its sprite and texture are freed.
+		if (schemeSprite != null) { Destroy (schemeSprite.texture); Destroy (schemeSprite); }
+		schemeSprite = spr;
 		GameObject.Find ("Plane").GetComponent<Image> ().sprite = spr;
 	}
 

@@ -126,7 +126,11 @@ public class SchemeTests {
 		Assert.True(Shown("Canvas6ARC"));
 		Assert.Equal("ARCCardback", Card("Plane"));
 		Run("wandern");
-		Assert.Contains(Image("Plane").sprite.texture.name + ".jpg", tables.ArchenemyCards);
+		Sprite first = Image("Plane").sprite;
+		Assert.Contains(first.texture.name + ".jpg", tables.ArchenemyCards);
+		// The card that is no longer shown is freed.
+		Run("wandern");
+		Assert.True(first == null && first.texture == null);
 
 		// A new game gives the scheme player its own start life.
 		Run("reset");

@@ -9,11 +9,20 @@ namespace UnityEngine {
 
 	public class Object {
 		public string name { get; set; } = string.Empty;
+		bool destroyed;
 
-		// Takes the object and its children out of the scene.
+		// Takes the object and its children out of the scene. From then on it compares equal to null.
 		public static void Destroy(Object obj) {
+			if (!(obj is null)) { obj.destroyed = true; }
 			if (obj is GameObject go) { Engine.scene.RemoveAll(o => o.transform.IsChildOf(go.transform)); }
 		}
+
+		public static bool operator ==(Object a, Object b) {
+			return a is null || a.destroyed ? b is null || b.destroyed : ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object o) { return base.Equals(o); }
+		public override int GetHashCode() { return base.GetHashCode(); }
 
 		public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object {
 			List<T> found = new List<T>();
