@@ -1259,14 +1259,15 @@ public class PlanechaseLogic : MonoBehaviour {
 		string s = customEffectPH1planeIDs[containerID - 1];
 		Sprite spr = Resources.Load<Sprite> (s);
 		// This swaps the shown plane directly, without going through wanderTo(). As a result,
-		// previousPlaneName and the custom counter panel are not refreshed here. Only the counter
-		// value is reset.
+		// previousPlaneName is not refreshed here. The counter is reset and its panel set for the
+		// chosen plane.
 		GameObject.Find ("Plane").GetComponent<Image>().sprite = spr;
 		GameObject.Find ("MünzeErgebnis").GetComponent<Text> ().text = string.Empty;
 		GameObject.Find ("WürfelErgebnis").GetComponent<Text> ().text = string.Empty;
 
 		currentPlane = s;
 		customCounter = 0;
+		checkIfCustomCounter ();
 		customEffectPH1.SetActive (false);
 	}
 
