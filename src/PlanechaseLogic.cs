@@ -1201,14 +1201,15 @@ public class PlanechaseLogic : MonoBehaviour {
 
 		// This phenomenon pulls planes from the deck until it gets one that is neither a
 		// phenomenon nor p9. Rejected cards are removed from the deck as well. If the deck
-		// empties, it is rebuilt. If every card that is in use is a phenomenon or p9, this loop
-		// never finishes.
+		// empties, it is rebuilt. If every card that is in use is a phenomenon or p9, the rebuilt
+		// deck empties too, and the effect ends with nothing revealed.
 		if (currentPlane == "ph4") {
 			customEffectPH4.SetActive (true);
 			string s = string.Empty;
 			bool done = false;
+			bool rebuilt = false;
 			while(!done){
-				if(planarDeck.Count == 0){ resetPlanarDeck(); }
+				if(planarDeck.Count == 0){ if(rebuilt){ customEffectPH4.SetActive (false); return; } resetPlanarDeck(); rebuilt = true; }
 				int randomPlane = UnityEngine.Random.Range(0, planarDeck.Count);
 				s = (string)planarDeck[randomPlane];
 					
@@ -1231,10 +1232,11 @@ public class PlanechaseLogic : MonoBehaviour {
 			// - 1. Phenomena that are drawn are discarded and do not take up a slot.
 			customEffectPH1planeIDs = new string[5];
 			int j = 5;
-			// Like the ph4 loop, this one only ends once five ordinary planes have been found. It
-			// can run forever if the deck holds no ordinary planes.
+			// Like the ph4 loop, this one only ends once five ordinary planes have been found, or
+			// when a rebuilt deck empties without one, as it does if it holds no ordinary planes.
+			int jAtRebuild = -1;
 			while (j > 0) {		
-				if(planarDeck.Count == 0){ resetPlanarDeck(); }
+				if(planarDeck.Count == 0){ if(j == jAtRebuild){ customEffectPH1.SetActive (false); return; } resetPlanarDeck(); jAtRebuild = j; }
 				int randomPlane = UnityEngine.Random.Range(0, planarDeck.Count);
 				s = (string)planarDeck[randomPlane];
 				
