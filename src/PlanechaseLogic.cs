@@ -126,11 +126,11 @@ public class PlanechaseLogic : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("startLife") == 0) {
 			PlayerPrefs.SetInt("startLife", 20);
 		}
-		player0HP = PlayerPrefs.GetInt ("startLife");;
-		player1HP = PlayerPrefs.GetInt ("startLife");;
-		player2HP = PlayerPrefs.GetInt ("startLife");;
-		player3HP = PlayerPrefs.GetInt ("startLife");;
-		player4HP = PlayerPrefs.GetInt ("startLife");;
+		player0HP = PlayerPrefs.GetInt ("startLife");
+		player1HP = PlayerPrefs.GetInt ("startLife");
+		player2HP = PlayerPrefs.GetInt ("startLife");
+		player3HP = PlayerPrefs.GetInt ("startLife");
+		player4HP = PlayerPrefs.GetInt ("startLife");
 
 		if (PlayerPrefs.GetInt ("UseArchenemy") == 1) {
 			// The same rule applies to the scheme player's life, with 40 as its default. ARCchosen
@@ -1281,8 +1281,6 @@ public class PlanechaseLogic : MonoBehaviour {
 
 	IEnumerator downloadImg(string url)
 	{
-		Texture2D texture = new Texture2D(1, 1);
-
 		WWW www = new WWW("http://downloads.example/apps/PLCARC/ARC/" + url);
 		yield return www;
 		
@@ -1644,8 +1642,6 @@ public class PlanechaseLogic : MonoBehaviour {
 
 	IEnumerator downloadImgNB(string url)
 	{
-		Texture2D texture = new Texture2D(1, 1);
-		
 		WWW www = new WWW("http://downloads.example/apps/PLCARC/ARCNB/" + url);
 		yield return www;
 		
