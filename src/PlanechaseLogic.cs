@@ -1531,10 +1531,10 @@ public class PlanechaseLogic : MonoBehaviour {
 		string s = string.Empty;
 
 		// The free build picks from the 50 base cards by index and assumes they are all on disk.
-		// Range(0, 50) excludes 50, so the index matches ArchenemyCards.Length. A missing file
-		// makes ReadAllBytes throw.
+		// Range excludes its upper bound, so the index is always within ArchenemyCards. A missing
+		// file makes ReadAllBytes throw.
 		if (!isPro) {
-			int index = UnityEngine.Random.Range(0, 50);
+			int index = UnityEngine.Random.Range(0, ArchenemyCards.Length);
 			s = Application.persistentDataPath + "/ARC/" + ArchenemyCards [index];
 		} else {
 			// The pro build draws from every file found in the base, second and custom scheme
