@@ -1550,16 +1550,16 @@ public class PlanechaseLogic : MonoBehaviour {
 			string[] PLCARCNB = System.IO.Directory.GetFiles (Application.persistentDataPath + "/ARCNB/");
 			string[] PLCARCCs = System.IO.Directory.GetFiles (Application.persistentDataPath + "/ARCCUSTOM/");
 
-			foreach( string jj in PLCARC ) {
-				myCards.Add(jj);
+			foreach( string file in PLCARC ) {
+				myCards.Add(file);
 			}
 
-			foreach( string jj in PLCARCNB ) {
-				myCards.Add(jj);
+			foreach( string file in PLCARCNB ) {
+				myCards.Add(file);
 			}
 
-			foreach( string jj in PLCARCCs ) {
-				myCards.Add(jj);
+			foreach( string file in PLCARCCs ) {
+				myCards.Add(file);
 			}
 
 			s = (string) myCards[UnityEngine.Random.Range(0, myCards.Count)];
@@ -1604,8 +1604,8 @@ public class PlanechaseLogic : MonoBehaviour {
 		int i = 0;
 		// Every file in the folder is deleted, whatever its name. The counter text is updated per
 		// file, but only the final value is shown before the method returns.
-		foreach( string jj in System.IO.Directory.GetFiles (Application.persistentDataPath + "/" + folder + "/") ) {
-			System.IO.File.Delete(jj);
+		foreach( string file in System.IO.Directory.GetFiles (Application.persistentDataPath + "/" + folder + "/") ) {
+			System.IO.File.Delete(file);
 			i++;
 			GameObject.Find("DownloadingText").GetComponent<Text>().text = i + " cards deleted.";
 		}
